@@ -66,11 +66,11 @@ namespace WindowsFormsApp1
         }
         void ParseLine(string line)
         {
-            // Lines ending in the branch glyph ├─ or └─ are folders. Lines with only │ prefixes
-            // are files.
-            var text = Regex.Match(line, @"^((│\s+)+[├└]─|(├─|└─))(?<name>.+)$").Groups["name"].Value;
+            // Lines ending in the branch glyph ├─ or └─ are folders. Lines with only │ or space
+            // prefixes are files.
+            var text = Regex.Match(line, @"^(([│ ]\s+)+[├└]─|(├─|└─))(?<name>.+)$").Groups["name"].Value;
             var isDir = text.Length >= 1;
-            var txt2 = isDir ? "" : Regex.Match(line, @"^(│\s+)+(?<name>.+)$").Groups["name"].Value;
+            var txt2 = isDir ? "" : Regex.Match(line, @"^([│ ]\s+)+(?<name>.+)$").Groups["name"].Value;
             var name = isDir ? text : txt2; 
             // Separator lines holding only │ and spaces give a blank name and are dropped.
             if (name.Trim().Length == 0)
@@ -80,9 +80,9 @@ namespace WindowsFormsApp1
             var nest = line.Replace(name, "");
             if (isDir)
             {
-                // Depth is the count of tree glyphs. For example, "│  ├─src" gives 2, so the stack
-                // keeps the base and one parent before src is added.
-                var count = nest.Length - Regex.Replace(nest, @"[├└│]","").Length;
+                // Depth is the count of tree glyphs and four-space indents. For example, "│  ├─src"
+                // gives 2, so the stack keeps the base and one parent before src is added.
+                var count = Regex.Matches(nest, @"[├└│]|    ").Count;
                 var removeLength = CurrentPath.Count - count;
                 CurrentPath.RemoveRange(CurrentPath.Count - removeLength, removeLength);
                 CurrentPath.Add(name);
