@@ -19,7 +19,7 @@ namespace WindowsFormsApp1
                 // パーサーはリストとパスを持ち越すので、読み込むたびに新しく作る
                 items = new TreeParser().LoadFromFile(textBox1.Text);
             }
-            catch (System.IO.FileNotFoundException ex)
+            catch (Exception ex) when (ex is System.IO.FileNotFoundException || ex is System.IO.InvalidDataException)
             {
                 MessageBox.Show(ex.Message);
                 return;

@@ -48,10 +48,14 @@ namespace WindowsFormsApp1
             {
                 string line;
                 // Skips header lines until one starts with a capital drive letter and colon. If
-                // none does, ReadLine returns null and Regex.IsMatch throws.
+                // none does, the file is not a listing and InvalidDataException is thrown.
                 do
                 {
                     line = SR.ReadLine();
+                    if (line == null)
+                    {
+                        throw new InvalidDataException("ドライブ名の行が見つかりません。");
+                    }
                 } while(!Regex.IsMatch(line, @"^[A-Z]:"));
                 // ここに来たら1行目はドライブ名+ベースパスが格納されてるはず
                 BasePath = Regex.Match(line, @"^[A-Z]:(.+)").Groups[1].Value;
