@@ -72,10 +72,10 @@ namespace WindowsFormsApp1
         {
             // Lines ending in the branch glyph ├─ or └─ are folders. Lines with only │ or space
             // prefixes are files.
-            var text = Regex.Match(line, @"^(([│ ]\s+)+[├└]─|(├─|└─))(?<name>.+)$").Groups["name"].Value;
-            var isDir = text.Length >= 1;
-            var txt2 = isDir ? "" : Regex.Match(line, @"^([│ ]\s+)+(?<name>.+)$").Groups["name"].Value;
-            var name = isDir ? text : txt2; 
+            var dirName = Regex.Match(line, @"^(([│ ]\s+)+[├└]─|(├─|└─))(?<name>.+)$").Groups["name"].Value;
+            var isDir = dirName.Length >= 1;
+            var fileName = isDir ? "" : Regex.Match(line, @"^([│ ]\s+)+(?<name>.+)$").Groups["name"].Value;
+            var name = isDir ? dirName : fileName; 
             // Separator lines holding only │ and spaces give a blank name and are dropped.
             if (name.Trim().Length == 0)
             {
