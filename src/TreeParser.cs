@@ -94,7 +94,7 @@ namespace WindowsFormsApp1
             }
             if (isDir)
             {
-                string path = String.Join(System.IO.Path.DirectorySeparatorChar.ToString(), CurrentPath.ToArray());
+                string path = String.Join(System.IO.Path.DirectorySeparatorChar.ToString(), CurrentPath);
                 TreeItem ti = new TreeItem();
                 ti.path = path;
                 ti.name = name;
@@ -106,7 +106,7 @@ namespace WindowsFormsApp1
             else
             {
                 // Files take the depth and path of the last folder line seen.
-                string path = String.Join(System.IO.Path.DirectorySeparatorChar.ToString(), CurrentPath.ToArray())+System.IO.Path.DirectorySeparatorChar+name;
+                string path = String.Join(System.IO.Path.DirectorySeparatorChar.ToString(), CurrentPath)+System.IO.Path.DirectorySeparatorChar+name;
                 TreeItem ti = new TreeItem();
                 ti.path = path;
                 ti.name = name;
